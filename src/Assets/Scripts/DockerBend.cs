@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class DockerBend : MonoBehaviour 
+{
+	// script sur une trash boat
+	private DockerBoat myMission ;
+	// Use this for initialization
+	void Start () 
+	{
+		myMission=(DockerBoat)transform.parent.GetComponent(typeof(DockerBoat));
+	}
+	
+	void OnTriggerEnter(Collider check)
+	{
+		if((check.gameObject.layer==11 && check.gameObject.CompareTag("Aimant")))
+		 {
+            CanMagnet tmpCan = (CanMagnet)check.gameObject.GetComponent(typeof(CanMagnet));
+			if(tmpCan!=null && !tmpCan.isInTrash)
+			{
+				tmpCan.isInTrash=true;
+				// on informe le gestionnaire
+				myMission.OneMoreTrash();
+			}
+		 }
+	}
+}
