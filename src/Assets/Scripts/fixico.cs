@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public static class fixico
+{
+    // le jeu repart
+    public static void fix()
+    {
+        Time.timeScale = 1f;
+    }
+}
