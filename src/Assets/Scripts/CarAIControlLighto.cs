@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarAIControlLighto : MonoBehaviour
+{
+    public bool driving = true;
+}
