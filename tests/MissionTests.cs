@@ -142,6 +142,8 @@ public class MissionTests
     {
         ManageMission manage = Game.Start();
         Game.Launch(manage, 3);
+        Game.Player.position = Game.Find("Tank").transform.position + new Vector3(0, 10, -20);
+        Host.Wait(0.1f);
         SecondButton();
         Game.Touch("Car", "Rocket(Clone)");
         Assert.True(Game.Find<AIMain>("Car").isFinnish);

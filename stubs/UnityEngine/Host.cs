@@ -175,6 +175,7 @@ namespace UnityEngine
         public static void Touch(GameObject a, GameObject b)
         {
             Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+            if (!ca || !cb) { Print((ca ? b : a).name + " has no collider"); return; }
             bool trigger = ca.isTrigger || cb.isTrigger;
             foreach (MonoBehaviour s in a.GetComponents<MonoBehaviour>())
                 Call(s, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)cb : new Collision(b));

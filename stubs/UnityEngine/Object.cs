@@ -113,7 +113,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return go.GetComponent(type); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
-        public bool CompareTag(string t) { return go.CompareTag(t); }
     }
 
     public class Behaviour : Component
@@ -164,7 +163,6 @@ namespace UnityEngine
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Transform Find(string childName) { return children.FirstOrDefault(c => c.name == childName); }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
