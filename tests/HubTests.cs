@@ -32,8 +32,10 @@ public class HubTests
     public void Job03_EnteringAMarkerLogsAndShowsTheBriefing()
     {
         Game.Start();
+        Game.Player.GetComponent<Rigidbody>().velocity = Vector3.forward * 10;
         Game.Touch("M7");
         Assert.True(Game.Logged("analytics: Enter Mission / Mission 7 /  / 0"));
+        Assert.Equal(Vector3.zero, Game.Player.GetComponent<Rigidbody>().velocity);
         Assert.Equal(8, Config.Step);
         Assert.False(Game.Shows("Checkpoint Course"));
         Host.Wait(2);
@@ -52,10 +54,12 @@ public class HubTests
         Host.Frame();
         Assert.True(Game.Find("M7-prefab"));
         Assert.Equal(manage.currentMissionStart.SpawnStart.position, Game.Player.position);
-        Assert.False(Game.Find("M1") || Game.Find("GarageButton") || Game.Find("SecondButton"));
+        Assert.False(Game.Find("M1") || Game.Find("Star1") || Game.Find("GarageButton") || Game.Find("SecondButton"));
         Assert.DoesNotContain("[map]", Host.Drawn);
         HelicopterController heli = Game.Player.GetComponent<HelicopterController>();
-        Assert.Equal(40, heli.FORWARD_MAXSPEED);
+        Game.Player.GetComponent<Rigidbody>().velocity = Vector3.forward * 100;
+        Host.Frame();
+        Assert.Equal(40, Game.Player.GetComponent<Rigidbody>().velocity.magnitude, 3);
         Assert.False(heli.CanCrash);
         Assert.Equal(25, Game.Find<CameraMove>("Main Camera").AngleDefault);
         Assert.Equal(5, Config.Step);

@@ -23,7 +23,6 @@ public class ChaseMission1 : MonoBehaviour
 
     public void nextFind()
     {
-        if (Config.Step != 1) return;
         nbFind++;
         if (nbFind >= Config.currentMISSION.opt2)
         {
