@@ -7,9 +7,11 @@ using UnityEngine.SceneManagement;
 
 public static class Program
 {
-    public static void Main()
+    public static void Main(string[] args)
     {
         Scenes.Register();
+        // the hub's debug settings, as set in Unity's inspector, e.g. DirectLaunch TestMission=7 DirectWin
+        Host.RegisterScene("Hub", () => Inspect(Scenes.Hub(), args));
         SceneManager.LoadScene("InitStep");
         Host.Frame();
         SceneManager.LoadScene("Hub");
@@ -27,6 +29,16 @@ public static class Program
             {
                 Host.Print("commands: wait SECONDS | move X Y Z | touch NAME [NAME2] | send NAME METHOD | tap | load SCENE | quit");
             }
+        }
+    }
+
+    static void Inspect(ManageMission manage, string[] settings)
+    {
+        foreach (string setting in settings)
+        {
+            string[] pair = setting.Split('=');
+            object value = pair.Length == 1 ? (object)true : manage.transform.Find("M" + pair[1]).GetComponent<StartMission>();
+            typeof(ManageMission).GetField(pair[0]).SetValue(manage, value);
         }
     }
 
