@@ -156,9 +156,9 @@ namespace UnityEngine
             invokes.Add(new Invocation { target = b, method = method, at = Time.time + time, repeat = repeat });
         }
 
-        internal static void CancelInvoke(MonoBehaviour b, string method)
+        internal static void CancelInvoke(MonoBehaviour b)
         {
-            invokes.RemoveAll(i => i.target == b && (method == null || i.method == method));
+            invokes.RemoveAll(i => i.target == b);
         }
 
         static void RunInvokes()

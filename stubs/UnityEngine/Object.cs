@@ -124,8 +124,7 @@ namespace UnityEngine
     {
         public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time, 0); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Host.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }
+        public void CancelInvoke() { Host.CancelInvoke(this); }
     }
 
     public class Transform : Component, IEnumerable
