@@ -88,6 +88,9 @@ public class MissionTests
         convoy.collectStar();
         convoy.MissionOK();
         Assert.Equal(3, Config.winNbStar);
+        convoy.collectStar();
+        convoy.MissionOK();
+        Assert.Equal(3, Config.winNbStar);
     }
 
     [Fact]

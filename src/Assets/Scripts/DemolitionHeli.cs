@@ -121,11 +121,11 @@ public class DemolitionHeli : MonoBehaviour
 	public void MissionOK()
 	{
         isFinnished = true;
-        if (Config.currentScore == Config.currentMISSION.star3)
+        if (Config.currentScore >= Config.currentMISSION.star3)
         {
             Config.winNbStar = 3;
         }
-        else if (Config.currentScore == Config.currentMISSION.star2)
+        else if (Config.currentScore >= Config.currentMISSION.star2)
         {
             Config.winNbStar = 2;
         }
