@@ -37,8 +37,11 @@ public static class Program
         foreach (string setting in settings)
         {
             string[] pair = setting.Split('=');
-            object value = pair.Length == 1 ? (object)true : manage.transform.Find("M" + pair[1]).GetComponent<StartMission>();
-            typeof(ManageMission).GetField(pair[0]).SetValue(manage, value);
+            Transform marker = manage.transform.Find("M" + pair[pair.Length - 1]);
+            System.Reflection.FieldInfo field = typeof(ManageMission).GetField(pair[0]);
+            if (field == null || pair.Length > 1 && !marker) { Host.Print("no hub setting " + setting); continue; }
+            object value = pair.Length == 1 ? (object)true : marker.GetComponent<StartMission>();
+            field.SetValue(manage, value);
         }
     }
 
@@ -61,7 +64,10 @@ public static class Program
         {
             case "quit": return false;
             case "wait": Host.Wait(Number(w[1])); return true;
-            case "move": Named("Player").transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3])); break;
+            case "move":
+                a = Named("Player");
+                if (a) a.transform.position = new Vector3(Number(w[1]), Number(w[2]), Number(w[3]));
+                break;
             case "touch":
                 a = Named(w[1]);
                 b = Named(w.Length > 2 ? w[2] : "Player");

@@ -31,6 +31,14 @@ static class Game
         return manage;
     }
 
+    // the start, on typed input and the hub's settings as arguments
+    public static void Run(string input, params string[] args)
+    {
+        Start();
+        Console.SetIn(new System.IO.StringReader(input));
+        Program.Main(args);
+    }
+
     public static GameObject Find(string name) { return GameObject.Find(name); }
     public static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
     public static Transform Player { get { return GameObject.Find("Player").transform; } }

@@ -12,6 +12,8 @@ public class HubTests
         SceneManager.LoadScene("InitStep");
         Assert.Equal(Enumerable.Range(1, 20), Config.AllMissions.Select(m => m.Id));
         for (int id = 1; id <= 20; id++) Assert.Equal(id, Config.AllMissions[Utils.MissionGetPosFromId(id)].Id);
+        Game.Run("load InitStep\nmove 1 2 3\n");
+        Assert.True(Game.Logged("no active object named Player"));
     }
 
     [Fact]
@@ -261,6 +263,8 @@ public class HubTests
         Game.Start(m => { m.DirectLaunch = true; m.TestMission = m.transform.Find("M7").GetComponent<StartMission>(); m.DirectLost = true; });
         Host.Wait(5.1f);
         Assert.Equal(6, Config.Step);
+        Game.Run("", "DirectLaunch", "TestMission=2");
+        Assert.True(Game.Logged("no hub setting TestMission=2"));
     }
 
     [Fact]
