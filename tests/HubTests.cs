@@ -6,7 +6,7 @@ using Xunit;
 public class HubTests
 {
     [Fact]
-    public void Job01_InitStepWritesTheCatalogueOnce()
+    public void InitStepWritesTheCatalogueOnce()
     {
         Game.Start();
         SceneManager.LoadScene("InitStep");
@@ -17,7 +17,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job02_HubPutsTheCopterAtTheNearestMarkerAndShowsSavedStars()
+    public void HubPutsTheCopterAtTheNearestMarkerAndShowsSavedStars()
     {
         ManageMission manage = Game.Start(m => { PlayerPrefs.SetInt("mission_7", 2); GarageAnalytics.gameplayTime = 1; });
         Assert.Equal(Game.Find("M1").GetComponent<StartMission>().ReSpawn.position, Game.Player.position);
@@ -31,7 +31,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job03_EnteringAMarkerLogsAndShowsTheBriefing()
+    public void EnteringAMarkerLogsAndShowsTheBriefing()
     {
         Game.Start();
         Game.Player.GetComponent<Rigidbody>().velocity = Vector3.forward * 10;
@@ -47,7 +47,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job04_LaunchMakesThePrefabAndSetsTheMissionUp()
+    public void LaunchMakesThePrefabAndSetsTheMissionUp()
     {
         ManageMission manage = Game.Start();
         Game.Touch("M7");
@@ -86,7 +86,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job05_WinShowsTheStarsKeepsThemAndGoesBackToFreeFlight()
+    public void WinShowsTheStarsKeepsThemAndGoesBackToFreeFlight()
     {
         ManageMission manage = Game.Start();
         FlyCourse(manage);
@@ -118,7 +118,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job06_LostThenRetryThenAbortGoesBackToTheMissionsRespawn()
+    public void LostThenRetryThenAbortGoesBackToTheMissionsRespawn()
     {
         ManageMission manage = Game.Start();
         Game.Launch(manage, 7);
@@ -181,7 +181,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job07_RefuelWarnsThenShowsTheBoxThenFliesFree()
+    public void RefuelWarnsThenShowsTheBoxThenFliesFree()
     {
         ManageMission manage = Game.Start();
         manage.LoadingRefuel();
@@ -197,7 +197,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job08_GarageAsksForItsSceneAndTheHubThenStartsAtTheHangar()
+    public void GarageAsksForItsSceneAndTheHubThenStartsAtTheHangar()
     {
         ManageMission manage = Game.Start();
         manage.PreLaunchGarage();
@@ -211,7 +211,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job09_MapFollowsTheCopterAndShowsEachMarkersStars()
+    public void MapFollowsTheCopterAndShowsEachMarkersStars()
     {
         ManageMission manage = Game.Start(m => PlayerPrefs.SetInt("mission_3", 1));
         MapGui map = Game.Find<MapGui>("MapButton");
@@ -234,7 +234,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job10_QualitySetsTerrainsCameraAndRefreshes()
+    public void QualitySetsTerrainsCameraAndRefreshes()
     {
         Game.Start(m => Config.Quality = -1);
         Terrain terrain = Game.Find<Terrain>("Terrain");
@@ -253,7 +253,7 @@ public class HubTests
     }
 
     [Fact]
-    public void Job21_DirectLaunchTestMissionThenWinsOrLoses()
+    public void DirectLaunchTestMissionThenWinsOrLoses()
     {
         Game.Start(m => { m.DirectLaunch = true; m.TestMission = m.transform.Find("M7").GetComponent<StartMission>(); m.DirectWin = true; });
         Assert.Equal(7, Config.currentMISSION.Id);

@@ -19,7 +19,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job11_OnlyTheBlinkingCheckpointCountsInOrderAndTheTimeGivesTheStars()
+    public void OnlyTheBlinkingCheckpointCountsInOrderAndTheTimeGivesTheStars()
     {
         ManageMission manage = Game.Start();
         Game.Launch(manage, 7);
@@ -61,7 +61,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job12_ConvoyIntroRocketsBlockadeAndLanding()
+    public void ConvoyIntroRocketsBlockadeAndLanding()
     {
         ManageMission manage = Game.Start();
         Game.Launch(manage, 16);
@@ -120,7 +120,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job13_RocketsLockOnAndFourHitsStopTheTank()
+    public void RocketsLockOnAndFourHitsStopTheTank()
     {
         ManageMission manage = Game.Start();
         Game.Launch(manage, 3);
@@ -187,7 +187,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job14_TheMagnetTakesTheBoatToTheTrash()
+    public void TheMagnetTakesTheBoatToTheTrash()
     {
         ManageMission manage = Game.Start();
         Game.Launch(manage, 11);
@@ -233,7 +233,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job15_FindingEveryHiddenTargetWinsWithTimeStars()
+    public void FindingEveryHiddenTargetWinsWithTimeStars()
     {
         ManageMission manage = Game.Start();
         Game.Launch(manage, 6);
@@ -256,7 +256,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job16_FlyingCowRunsTheCargoRulesThroughItsFields()
+    public void FlyingCowRunsTheCargoRulesThroughItsFields()
     {
         ManageMission manage = Game.Start();
         Host.RegisterAsset("mission/M11-prefab", () => Scenes.Cargo(11, true));
@@ -272,7 +272,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job17_ABalloonPopsOnceAndCounts()
+    public void ABalloonPopsOnceAndCounts()
     {
         Game.Start();
         Game.Mission(new OneMission(), () =>
@@ -311,7 +311,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job18_MagnetChaseCountsGrabbedOpponentsThenThePadBlinks()
+    public void MagnetChaseCountsGrabbedOpponentsThenThePadBlinks()
     {
         Game.Start();
         Chase<NoEscapeMagnet>(new OneMission { opt2 = 2, star3 = 2, star2 = 1 });
@@ -331,7 +331,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job19_BridgeWinsWithThePushedOpponentsOrLosesWithNone()
+    public void BridgeWinsWithThePushedOpponentsOrLosesWithNone()
     {
         Game.Start();
         NoescapeMain bridge = Chase<NoescapeMain>(new OneMission { opt2 = 2, star3 = 2, star2 = 1 }).GetComponentsInChildren<NoescapeMain>()[0];
@@ -346,7 +346,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void Job20_AWreckOnTheMagnetTellsTheMission()
+    public void AWreckOnTheMagnetTellsTheMission()
     {
         Game.Start();
         Game.Mission(new OneMission { Type = 37 }, () =>
