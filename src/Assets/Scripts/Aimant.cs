@@ -14,7 +14,7 @@ public class Aimant : MonoBehaviour
 	void Awake()
 	{
         allchilds = firstJoin.transform.parent.gameObject.GetComponentsInChildren<Rigidbody>();
-		myGui = (ManageGUI)GameObject.Find("GuiControl").GetComponent(typeof(ManageGUI));
+		myGui = GameObject.Find("GuiControl").GetComponent<ManageGUI>();
 		AttachedObj=new List<CanMagnet>();
 		Target=GameObject.Find("PlayerLadder").transform;
 	}
@@ -33,7 +33,7 @@ public class Aimant : MonoBehaviour
         // AimantCan 11
 		if(check.gameObject.layer==11 && check.gameObject.CompareTag("Aimant"))
 		{
-            CanMagnet tmpCan = (CanMagnet)check.gameObject.GetComponent(typeof(CanMagnet));
+            CanMagnet tmpCan = check.gameObject.GetComponent<CanMagnet>();
 			AttachObject(tmpCan);
 		}
 	}

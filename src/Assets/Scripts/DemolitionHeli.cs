@@ -59,12 +59,12 @@ public class DemolitionHeli : MonoBehaviour
     {
         manageMission = GameObject.Find("Missions").GetComponent<ManageMission>();
         starsCollected = 0;
-        myGui = (ManageGUI)GameObject.Find("GuiControl").GetComponent(typeof(ManageGUI));
-        myWrite = (Write)GameObject.Find("Main Camera").GetComponent(typeof(Write));
-        myCameraMove = (CameraMove)GameObject.Find("Main Camera").GetComponent(typeof(CameraMove));
+        myGui = GameObject.Find("GuiControl").GetComponent<ManageGUI>();
+        myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
+        myCameraMove = GameObject.Find("Main Camera").GetComponent<CameraMove>();
 		isFinnished=false;
         myWrite.failedExplication =string.Empty;
-		PlayerMoveCopter2 tmpPlayer=(PlayerMoveCopter2)GameObject.Find("Player").GetComponent(typeof(PlayerMoveCopter2));
+		PlayerMoveCopter2 tmpPlayer=GameObject.Find("Player").GetComponent<PlayerMoveCopter2>();
 		tmpPlayer.myDemolitionMain=this;
     }
 

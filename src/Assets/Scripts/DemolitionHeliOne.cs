@@ -16,7 +16,7 @@ public class DemolitionHeliOne : MonoBehaviour {
         if (Config.currentMISSION.Type == 30)
         {
             // on recup le handle sur le manageDemo	
-            myDemoCount = (DemolitionHeli)transform.parent.parent.GetComponent(typeof(DemolitionHeli));
+            myDemoCount = transform.parent.parent.GetComponent<DemolitionHeli>();
         }
         isDead = false;
         foreach (Rigidbody child in AllChildren)

@@ -8,7 +8,7 @@ public class DemolitionOne : MonoBehaviour {
 
 	void Start () {
 		// on recup le handle sur le manageDemo	
-		myDemoCount=(DemolitionCount)GameObject.Find("Mission").GetComponent(typeof(DemolitionCount));
+		myDemoCount=GameObject.Find("Mission").GetComponent<DemolitionCount>();
         isDead = false;
 	}
 

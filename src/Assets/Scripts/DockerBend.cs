@@ -7,14 +7,14 @@ public class DockerBend : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		myMission=(DockerBoat)transform.parent.GetComponent(typeof(DockerBoat));
+		myMission=transform.parent.GetComponent<DockerBoat>();
 	}
 	
 	void OnTriggerEnter(Collider check)
 	{
 		if((check.gameObject.layer==11 && check.gameObject.CompareTag("Aimant")))
 		 {
-            CanMagnet tmpCan = (CanMagnet)check.gameObject.GetComponent(typeof(CanMagnet));
+            CanMagnet tmpCan = check.gameObject.GetComponent<CanMagnet>();
 			if(tmpCan!=null && !tmpCan.isInTrash)
 			{
 				tmpCan.isInTrash=true;

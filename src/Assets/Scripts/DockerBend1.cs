@@ -12,7 +12,7 @@ public class DockerBend1 : MonoBehaviour {
     {
         if ((check.gameObject.layer == 11 && check.gameObject.CompareTag("Aimant")))
         {
-            CanMagnet tmpCan = (CanMagnet)check.gameObject.GetComponent(typeof(CanMagnet));
+            CanMagnet tmpCan = check.gameObject.GetComponent<CanMagnet>();
             if (tmpCan != null && !tmpCan.isInTrash)
             {
                 tmpCan.isInTrash = true;

@@ -25,14 +25,14 @@ public class DockerBoat : MonoBehaviour {
     void Awake()
     {
 		Delivery=delivery;
-        myGui = (ManageGUI)GameObject.Find("GuiControl").GetComponent(typeof(ManageGUI));
+        myGui = GameObject.Find("GuiControl").GetComponent<ManageGUI>();
 		allChildren=GameObject.Find("AllMagnet").GetComponentsInChildren<CanMagnet>();
-        myWrite = (Write)GameObject.Find("Main Camera").GetComponent(typeof(Write));
-        myCameraMove = (CameraMove)GameObject.Find("Main Camera").GetComponent(typeof(CameraMove));
-		myWarn=	(Clignote)GameObject.Find("EndMission").GetComponent(typeof(Clignote));
+        myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
+        myCameraMove = GameObject.Find("Main Camera").GetComponent<CameraMove>();
+		myWarn=	GameObject.Find("EndMission").GetComponent<Clignote>();
 		isFinnished=false;
         manageMission = GameObject.Find("Missions").GetComponent<ManageMission>();
-		PlayerMoveCopter2 tmpPlayer=(PlayerMoveCopter2)GameObject.Find("Player").GetComponent(typeof(PlayerMoveCopter2));
+		PlayerMoveCopter2 tmpPlayer=GameObject.Find("Player").GetComponent<PlayerMoveCopter2>();
 		tmpPlayer.myDockerBoat=this;
     }
     public void missionFAILED()

@@ -5,7 +5,7 @@ public class DockerBstar : MonoBehaviour
 	private DockerBoat myWaterLand;
 	void Start()
 	{
-		myWaterLand=(DockerBoat)transform.parent.GetComponent(typeof(DockerBoat));
+		myWaterLand=transform.parent.GetComponent<DockerBoat>();
 	}
 	
 	void OnTriggerEnter(Collider check)

@@ -7,7 +7,7 @@ public class LostGui : MonoBehaviour
 
     void Awake()
     {
-        myWrite = (Write)GameObject.Find("Main Camera").GetComponent(typeof(Write));
+        myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
     }
 
     public void showLost(bool show)

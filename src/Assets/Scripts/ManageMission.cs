@@ -78,7 +78,7 @@ public class ManageMission : MonoBehaviour
 
         allMission = GetComponentsInChildren<StartMission>();
         myPlayer = GameObject.Find("Player").transform;
-        playerMove = (PlayerMoveCopter2)myPlayer.GetComponent(typeof(PlayerMoveCopter2));
+        playerMove = myPlayer.GetComponent<PlayerMoveCopter2>();
 
         myLoadingMissionGui = GameObject.Find("LoadingMissionBox").GetComponent<LoadingMissionGui>();
         myWinGui = GameObject.Find("WinBox").GetComponent<WinGui>();
@@ -86,16 +86,16 @@ public class ManageMission : MonoBehaviour
 
         allControl = GameObject.Find("AllControls");
 
-        myWrite = (Write)GameObject.Find("Main Camera").GetComponent(typeof(Write));
+        myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
 
         myCarControl = myPlayer.GetComponent<HelicopterController>();
 
         starsMain = GameObject.Find("MainStars").GetComponent<StarsMain>();
 
-        myCam = (CameraMove)GameObject.Find("Main Camera").GetComponent(typeof(CameraMove));
+        myCam = GameObject.Find("Main Camera").GetComponent<CameraMove>();
         secondButton = GameObject.Find("SecondButton");
 
-        myGui = (ManageGUI)GameObject.Find("GuiControl").GetComponent(typeof(ManageGUI));
+        myGui = GameObject.Find("GuiControl").GetComponent<ManageGUI>();
 
 
         tabStar = new int[Config.AllMissions.Count];

@@ -21,7 +21,7 @@ public class WeaponSystem : MonoBehaviour
     public bool isCarMission;
 	void Awake()
 	{
-		myGui = (ManageGUI)GameObject.Find("GuiControl").GetComponent(typeof(ManageGUI));
+		myGui = GameObject.Find("GuiControl").GetComponent<ManageGUI>();
         myHeli = GameObject.Find("Player").GetComponent<HelicopterController>();
 		Target=GameObject.Find("PlayerLadder").transform;
 		thisT=transform;
@@ -87,7 +87,7 @@ public class WeaponSystem : MonoBehaviour
 			Invoke("Reload",1.5f);
 		}
 		
-		GameObject rocket =(GameObject)Instantiate(RocketT,origin,transform.rotation);
+		GameObject rocket =Instantiate(RocketT,origin,transform.rotation);
 		Rocket scriptRock = rocket.GetComponent<Rocket>();
         if (isCarMission)
         {

@@ -17,14 +17,14 @@ public class NoEscapeMagnet : MonoBehaviour {
 		Config.winScore = "0";
 		Config.currentScore = 0;
 		Config.currentScore2 = 0;
-		myWrite = (Write)GameObject.Find("Main Camera").GetComponent(typeof(Write));
+		myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
 		
 		manageMission = GameObject.Find("Missions").GetComponent<ManageMission>();
 		
-		PlayerMoveCopter2 script2 = (PlayerMoveCopter2)GameObject.Find("Player").GetComponent(typeof(PlayerMoveCopter2));
+		PlayerMoveCopter2 script2 = GameObject.Find("Player").GetComponent<PlayerMoveCopter2>();
 		script2.myEscapeMagnet = this;
 		
-		myWarn = (Clignote)GameObject.Find("EndMissionCopter").GetComponent(typeof(Clignote));
+		myWarn = GameObject.Find("EndMissionCopter").GetComponent<Clignote>();
 		myBeacon.SetActive(false);
 		
 	}

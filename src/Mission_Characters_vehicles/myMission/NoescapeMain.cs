@@ -9,7 +9,7 @@ public class NoescapeMain : MonoBehaviour {
 		Config.winScore = "0";
 		Config.currentScore = 0;
 		Config.currentScore2 = 0;
-		myWrite = (Write)GameObject.Find("Main Camera").GetComponent(typeof(Write));
+		myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
 		
 		manageMission = GameObject.Find("Missions").GetComponent<ManageMission>();
 	}

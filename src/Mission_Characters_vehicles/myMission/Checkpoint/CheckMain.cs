@@ -26,8 +26,8 @@ public class CheckMain : MonoBehaviour {
 		Config.winScore = "0";
 		Config.currentScore = 0;
 		currentCheck = firstCheck;
-		myWarn = (Clignote)GameObject.Find("EndMission").GetComponent(typeof(Clignote));
-		myWrite = (Write)GameObject.Find("Main Camera").GetComponent(typeof(Write));
+		myWarn = GameObject.Find("EndMission").GetComponent<Clignote>();
+		myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
 	}
 	
 	private void Start () {

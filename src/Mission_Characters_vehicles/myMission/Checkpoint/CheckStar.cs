@@ -5,7 +5,7 @@ public class CheckStar : MonoBehaviour {
 	private CheckMain myMission;
 	
 	private void Start () {
-		myMission = (CheckMain)transform.parent.GetComponent(typeof(CheckMain));
+		myMission = transform.parent.GetComponent<CheckMain>();
 	}
 	
 	private void OnTriggerEnter (Collider check) {

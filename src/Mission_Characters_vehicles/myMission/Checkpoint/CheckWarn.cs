@@ -16,7 +16,7 @@ public class CheckWarn : MonoBehaviour {
 		if (GetComponent<MeshCollider>()) GetComponent<MeshCollider>().convex = true;
 		thisRenderer = GetComponent<Renderer>().material;
 		if (transform.Find("torusgrand")) childRenderer = transform.Find("torusgrand").GetComponent<Renderer>().material;
-		myCheckmain = (CheckMain)GameObject.Find("Mission").GetComponent(typeof(CheckMain));
+		myCheckmain = GameObject.Find("Mission").GetComponent<CheckMain>();
 		thisRenderer.color = color2;
 		if (childRenderer) childRenderer.color = color2;
 		stopClignote(false);

@@ -6,7 +6,7 @@ public class ConeTouched : MonoBehaviour {
 	
 	private void Awake () {
 		if (GetComponent<MeshCollider>()) GetComponent<MeshCollider>().convex = true;
-		myCheckmain = (CheckMain)GameObject.Find("Mission").GetComponent(typeof(CheckMain));
+		myCheckmain = GameObject.Find("Mission").GetComponent<CheckMain>();
 	}
 	
 	private void OnTriggerEnter(Collider check) {

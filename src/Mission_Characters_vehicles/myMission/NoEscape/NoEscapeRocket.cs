@@ -54,11 +54,11 @@ public class NoEscapeRocket : MonoBehaviour {
 		Config.winScore = "0";
 		Config.currentScore = 0;
 		Config.currentScore2 = 0;
-		myWrite = (Write)GameObject.Find("Main Camera").GetComponent(typeof(Write));
+		myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
 		
 		manageMission = GameObject.Find("Missions").GetComponent<ManageMission>();
 		
-		PlayerMoveCopter2 script2 = (PlayerMoveCopter2)GameObject.Find("Player").GetComponent(typeof(PlayerMoveCopter2));
+		PlayerMoveCopter2 script2 = GameObject.Find("Player").GetComponent<PlayerMoveCopter2>();
 		script2.myEscapeRocket = this;
 		capture.WorldObject = beacon.gameObject;
 		capture.Cam = playerCamera.GetComponent<Camera>();
