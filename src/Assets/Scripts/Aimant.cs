@@ -13,7 +13,7 @@ public class Aimant : MonoBehaviour
     public Rigidbody[] allchilds;
 	void Awake()
 	{
-        allchilds = firstJoin.transform.parent.gameObject.GetComponentsInChildren<Rigidbody>();
+        allchilds = firstJoin.parent.GetComponentsInChildren<Rigidbody>();
 		myGui = GameObject.Find("GuiControl").GetComponent<ManageGUI>();
 		AttachedObj=new List<CanMagnet>();
 		Target=GameObject.Find("PlayerLadder").transform;

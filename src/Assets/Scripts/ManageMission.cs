@@ -423,12 +423,12 @@ public class ManageMission : MonoBehaviour
         }
 
 
-        Quaternion lookO = Quaternion.LookRotation(tempClosest.transform.position - myPlayer.position);
+        Quaternion lookO = Quaternion.LookRotation(tempClosest.position - myPlayer.position);
 
         lookO.x = 0;
         lookO.z = 0;
 
-        myPlayer.transform.rotation = lookO;
+        myPlayer.rotation = lookO;
     }
 
 

@@ -80,7 +80,7 @@ public class NoEscapeRocket : MonoBehaviour {
 			targetUI.GetComponent<Image>().sprite = sprite1;
 			targetUI.GetComponent<Outline>().enabled = true;
 			crossHair.SetActive(true);
-			distanceText.text = string.Empty + distance.ToString("f0") + " M";
+			distanceText.text = distance.ToString("f0") + " M";
 		}
 		
 		isHide = bodyFix.isVisible;
@@ -111,7 +111,7 @@ public class NoEscapeRocket : MonoBehaviour {
 					goDestroy = true;
 				}
 				capture.gameObject.SetActive(false);
-				crossHair.gameObject.SetActive(false);
+				crossHair.SetActive(false);
 				DestroyFire.SetActive(true);
 				missionFin();
 				isFinnished = true;
