@@ -64,8 +64,7 @@ public class DemolitionHeli : MonoBehaviour
         myCameraMove = GameObject.Find("Main Camera").GetComponent<CameraMove>();
 		isFinnished=false;
         myWrite.failedExplication =string.Empty;
-		PlayerMoveCopter2 tmpPlayer=GameObject.Find("Player").GetComponent<PlayerMoveCopter2>();
-		tmpPlayer.myDemolitionMain=this;
+		GameObject.Find("Player").GetComponent<PlayerMoveCopter2>().myDemolitionMain=this;
     }
 
 	void Start () 

@@ -32,8 +32,7 @@ public class DockerBoat : MonoBehaviour {
 		myWarn=	GameObject.Find("EndMission").GetComponent<Clignote>();
 		isFinnished=false;
         manageMission = GameObject.Find("Missions").GetComponent<ManageMission>();
-		PlayerMoveCopter2 tmpPlayer=GameObject.Find("Player").GetComponent<PlayerMoveCopter2>();
-		tmpPlayer.myDockerBoat=this;
+		GameObject.Find("Player").GetComponent<PlayerMoveCopter2>().myDockerBoat=this;
     }
     public void missionFAILED()
     {

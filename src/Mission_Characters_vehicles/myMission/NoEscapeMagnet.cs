@@ -21,8 +21,7 @@ public class NoEscapeMagnet : MonoBehaviour {
 		
 		manageMission = GameObject.Find("Missions").GetComponent<ManageMission>();
 		
-		PlayerMoveCopter2 script2 = GameObject.Find("Player").GetComponent<PlayerMoveCopter2>();
-		script2.myEscapeMagnet = this;
+		GameObject.Find("Player").GetComponent<PlayerMoveCopter2>().myEscapeMagnet = this;
 		
 		myWarn = GameObject.Find("EndMissionCopter").GetComponent<Clignote>();
 		myBeacon.SetActive(false);

@@ -58,8 +58,7 @@ public class NoEscapeRocket : MonoBehaviour {
 		
 		manageMission = GameObject.Find("Missions").GetComponent<ManageMission>();
 		
-		PlayerMoveCopter2 script2 = GameObject.Find("Player").GetComponent<PlayerMoveCopter2>();
-		script2.myEscapeRocket = this;
+		GameObject.Find("Player").GetComponent<PlayerMoveCopter2>().myEscapeRocket = this;
 		capture.WorldObject = beacon.gameObject;
 		capture.Cam = playerCamera.GetComponent<Camera>();
 		
