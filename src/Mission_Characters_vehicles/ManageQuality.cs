@@ -88,18 +88,18 @@ public class ManageQuality : MonoBehaviour
 			Anisotropic = true;
 		}
 		
-		foreach(Terrain height in allTerrain) {
-			height.heightmapPixelError = PixelError;
-			height.basemapDistance = BaseMapDistance;
-			height.treeDistance = TreeDistance;
-			height.treeBillboardDistance = TreeBillboard;
-			height.treeCrossFadeLength = TreeFadeBillboard;
+		foreach(Terrain terrain in allTerrain) {
+			terrain.heightmapPixelError = PixelError;
+			terrain.basemapDistance = BaseMapDistance;
+			terrain.treeDistance = TreeDistance;
+			terrain.treeBillboardDistance = TreeBillboard;
+			terrain.treeCrossFadeLength = TreeFadeBillboard;
 			if (GrassDistance > 0) {
-				height.detailObjectDensity = 0.07f;
+				terrain.detailObjectDensity = 0.07f;
 			} else {
-				height.detailObjectDensity = 0f;
+				terrain.detailObjectDensity = 0f;
 			}
-			height.detailObjectDistance = GrassDistance;
+			terrain.detailObjectDistance = GrassDistance;
 		}
 		
 		Config.ObjectDistance = ObjectDistance;

@@ -47,9 +47,9 @@ public class DemolitionHeliOne : MonoBehaviour {
         foreach (Rigidbody child in AllChildren)
         {
             child.isKinematic = false;
-            int ss = Utils.nbRandomSens();
-            child.AddRelativeForce(10 * Utils.nbRandomSens3(), 20, 40 * ss, ForceMode.VelocityChange);
-            child.AddRelativeTorque(10 * ss, 10 * Utils.nbRandomSens(), 0, ForceMode.VelocityChange);
+            int nbRnd = Utils.nbRandomSens();
+            child.AddRelativeForce(10 * Utils.nbRandomSens3(), 20, 40 * nbRnd, ForceMode.VelocityChange);
+            child.AddRelativeTorque(10 * nbRnd, 10 * Utils.nbRandomSens(), 0, ForceMode.VelocityChange);
             child.gameObject.tag = "cow";
         }
     }

@@ -24,7 +24,7 @@ public class ManageMission : MonoBehaviour
     private Write myWrite;
     private MapGui myMap;
 
-    private HelicopterController myCarControl;
+    private HelicopterController myHeli;
     private StarsMain starsMain;
 
     public int[] tabStar;
@@ -88,7 +88,7 @@ public class ManageMission : MonoBehaviour
 
         myWrite = GameObject.Find("Main Camera").GetComponent<Write>();
 
-        myCarControl = myPlayer.GetComponent<HelicopterController>();
+        myHeli = myPlayer.GetComponent<HelicopterController>();
 
         starsMain = GameObject.Find("MainStars").GetComponent<StarsMain>();
 
@@ -309,7 +309,7 @@ public class ManageMission : MonoBehaviour
 
 
 
-        myCarControl.StopSounds();
+        myHeli.StopSounds();
         myWrite.Clear();
 
         Config.spawnHangar = true;
@@ -323,7 +323,7 @@ public class ManageMission : MonoBehaviour
         lastRot = myPlayer.rotation;
         lastPos = myPlayer.position;
 
-        myCarControl.StopSounds();
+        myHeli.StopSounds();
 
         myLoadingMissionGui.showLoadingMission(true,0);
         myWrite.Clear();
@@ -624,7 +624,7 @@ public class ManageMission : MonoBehaviour
             lastPos = myPlayer.position;
         }
 
-        myCarControl.StopSounds();
+        myHeli.StopSounds();
 
 
         myLoadingMissionGui.showLoadingMission(true,0);
@@ -708,7 +708,7 @@ public class ManageMission : MonoBehaviour
         if (setup)
         {
             // save old
-            old_speed = myCarControl.FORWARD_MAXSPEED;
+            old_speed = myHeli.FORWARD_MAXSPEED;
             old_CamAngleY = myCam.AngleDefault;
             old_CamUpY = myCam.UpDefault;
 
@@ -726,8 +726,8 @@ public class ManageMission : MonoBehaviour
             if (currentMissionStart.Speed_M != 0)
             {
 
-                myCarControl.FORWARD_MAXSPEED = currentMissionStart.Speed_M;
-                myCarControl.ChangeAllMaxspeed();
+                myHeli.FORWARD_MAXSPEED = currentMissionStart.Speed_M;
+                myHeli.ChangeAllMaxspeed();
 
             }
 
@@ -749,12 +749,12 @@ public class ManageMission : MonoBehaviour
             // bouton SP
             secondButton.SetActive(Config.currentMISSION.HasSB);
 
-            myCarControl.CanCrash = currentMissionStart.CanCrash;
+            myHeli.CanCrash = currentMissionStart.CanCrash;
 
             // put the player and engine in air
             if (currentMissionStart.StartAir)
             {
-                myCarControl.StartAir();
+                myHeli.StartAir();
             }
 
         }
@@ -772,11 +772,11 @@ public class ManageMission : MonoBehaviour
             // vitesse
             if (currentMissionStart.Speed_M != 0)
             {
-                myCarControl.FORWARD_MAXSPEED = old_speed;
-                myCarControl.ChangeAllMaxspeed();
+                myHeli.FORWARD_MAXSPEED = old_speed;
+                myHeli.ChangeAllMaxspeed();
             }
 
-            myCarControl.CanCrash = true;
+            myHeli.CanCrash = true;
 
             myCam.StopDecroche(false);
 

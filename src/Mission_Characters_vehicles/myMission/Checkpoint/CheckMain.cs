@@ -92,15 +92,15 @@ public class CheckMain : MonoBehaviour {
 			GetComponent<AudioSource>().Play();
 			myWrite.ecrireTopLeft("Good Work ! Land on the pad", 2 , false);
 			if (isCheckpointMainMission) {
-				float stir = Mathf.Round(mytime * 10f) / 10f;
-				if (!isTouchCone && stir <= Config.currentMISSION.star2) {
+				float roundedTime = Mathf.Round(mytime * 10f) / 10f;
+				if (!isTouchCone && roundedTime <= Config.currentMISSION.star2) {
 					Config.winNbStar = 3;
-				} else if (stir <= Config.currentMISSION.star2) {
+				} else if (roundedTime <= Config.currentMISSION.star2) {
 					Config.winNbStar = 2;
 				} else {
 					Config.winNbStar = 1;
 				}
-				Config.winScore = stir.ToString("F1");
+				Config.winScore = roundedTime.ToString("F1");
 				
 				if (ForcePosHeli) {
 					//posistion and rotation of the copter must be forced for the next mission

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class CheckWarn : MonoBehaviour {
 	
-	private Material thisRenderer;
-	private Material childRenderer;
+	private Material thisMaterial;
+	private Material childMaterial;
 	public Color color1;
 	public Color color2;
 	private CheckMain myCheckmain;
@@ -14,24 +14,24 @@ public class CheckWarn : MonoBehaviour {
 	
 	private void Awake () {
 		if (GetComponent<MeshCollider>()) GetComponent<MeshCollider>().convex = true;
-		thisRenderer = GetComponent<Renderer>().material;
-		if (transform.Find("torusgrand")) childRenderer = transform.Find("torusgrand").GetComponent<Renderer>().material;
+		thisMaterial = GetComponent<Renderer>().material;
+		if (transform.Find("torusgrand")) childMaterial = transform.Find("torusgrand").GetComponent<Renderer>().material;
 		myCheckmain = GameObject.Find("Mission").GetComponent<CheckMain>();
-		thisRenderer.color = color2;
-		if (childRenderer) childRenderer.color = color2;
+		thisMaterial.color = color2;
+		if (childMaterial) childMaterial.color = color2;
 		stopClignote(false);
 	}
 	
 	public void stopClignote (bool desactive) {
 		isActive = false;
-		thisRenderer.color = color2;
-		if (childRenderer) childRenderer.color = color2;
+		thisMaterial.color = color2;
+		if (childMaterial) childMaterial.color = color2;
 		gameObject.SetActive(!desactive);
 	}
 	public void startClignote () {
 		isActive = true;
-		thisRenderer.color = color1;
-		if (childRenderer) childRenderer.color = color1;
+		thisMaterial.color = color1;
+		if (childMaterial) childMaterial.color = color1;
 	}
 	
 	private void OnTriggerEnter (Collider check) {
